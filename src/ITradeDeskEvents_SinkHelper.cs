@@ -41,7 +41,6 @@ namespace FXCore
                 // Exceptions thrown by the handler are not caught here and propagate back to the
                 // COM caller that raised the event.
                 m_OnRowAddedDelegate(table, rowId);
-                return;
             }
         }
         public void OnRowChanged(object table, string rowId)
@@ -49,7 +48,6 @@ namespace FXCore
             if (m_OnRowChangedDelegate != null)
             {
                 m_OnRowChangedDelegate(table, rowId);
-                return;
             }
         }
         public void OnRowBeforeRemove(object table, string rowId)
@@ -57,7 +55,6 @@ namespace FXCore
             if (m_OnRowBeforeRemoveDelegate != null)
             {
                 m_OnRowBeforeRemoveDelegate(table, rowId);
-                return;
             }
         }
         /// <summary>
@@ -70,7 +67,6 @@ namespace FXCore
             if (m_OnRowAddedExDelegate != null)
             {
                 m_OnRowAddedExDelegate(table, rowId, rowData);
-                return;
             }
         }
         public void OnRowChangedEx(object table, string rowId, string rowData)
@@ -78,7 +74,6 @@ namespace FXCore
             if (m_OnRowChangedExDelegate != null)
             {
                 m_OnRowChangedExDelegate(table, rowId, rowData);
-                return;
             }
         }
         public void OnRowBeforeRemoveEx(object table, string rowId, string rowData)
@@ -86,7 +81,6 @@ namespace FXCore
             if (m_OnRowBeforeRemoveExDelegate != null)
             {
                 m_OnRowBeforeRemoveExDelegate(table, rowId, rowData);
-                return;
             }
         }
         public void OnSessionStatusChanged(string status)
@@ -94,7 +88,6 @@ namespace FXCore
             if (m_OnSessionStatusChangedDelegate != null)
             {
                 m_OnSessionStatusChangedDelegate(status);
-                return;
             }
         }
         public void OnRequestCompleted(string requestId)
@@ -102,7 +95,6 @@ namespace FXCore
             if (m_OnRequestCompletedDelegate != null)
             {
                 m_OnRequestCompletedDelegate(requestId);
-                return;
             }
         }
         public void OnRequestFailed(string requestId, string error)
@@ -110,7 +102,6 @@ namespace FXCore
             if (m_OnRequestFailedDelegate != null)
             {
                 m_OnRequestFailedDelegate(requestId, error);
-                return;
             }
         }
         public void OnBatchRequestCompleted(string batchId, string requestId)
@@ -118,7 +109,6 @@ namespace FXCore
             if (m_OnBatchRequestCompletedDelegate != null)
             {
                 m_OnBatchRequestCompletedDelegate(batchId, requestId);
-                return;
             }
         }
         public void OnBatchRequestFailed(string batchId, string requestId, string error)
@@ -126,7 +116,6 @@ namespace FXCore
             if (m_OnBatchRequestFailedDelegate != null)
             {
                 m_OnBatchRequestFailedDelegate(batchId, requestId, error);
-                return;
             }
         }
         public void OnBatchCompleted(string batchId)
@@ -134,7 +123,6 @@ namespace FXCore
             if (m_OnBatchCompletedDelegate != null)
             {
                 m_OnBatchCompletedDelegate(batchId);
-                return;
             }
         }
         public void OnTableStatusChanged(object table, string status)
@@ -142,7 +130,6 @@ namespace FXCore
             if (m_OnTableStatusChangedDelegate != null)
             {
                 m_OnTableStatusChangedDelegate(table, status);
-                return;
             }
         }
         /// <summary>
